@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PuzzlePopup : MonoBehaviour {
+
+	public static bool IsActive;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SettingsMenuManager : MonoBehaviour {
+
+	public void Show () {
+		gameObject.SetActive(true);
+	}
+}
