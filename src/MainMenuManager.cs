@@ -265,10 +265,6 @@ public class MainMenuManager : MonoBehaviour
     }
 
 
-    /// <summary>
-    /// This path never calls HideMainMenuButton, so the main menu button stays visible while the
-    /// seed menu is open.
-    /// </summary>
     public void ShowSeedMenu()
     {
         if (PopupManager.PopupIsShown)
@@ -280,6 +276,7 @@ public class MainMenuManager : MonoBehaviour
         MainMenuButtonSign.SetActive(false);
         MainMenuButtonBox.SetActive(false);
 
+        HideMainMenuButton();
         HideAllSubMenus();
         SeedMenu.SetActive(true);
 
@@ -769,9 +766,9 @@ public class MainMenuManager : MonoBehaviour
             var max = PlayerData.Instance.GainedPuzzleCards.Where(c => c.Level == AdditionalBonusLevel.Platinum && c.PlatinumLevel > 0).OrderByDescending(c => c.PlatinumLevel).First()
                 .PlatinumLevel;
 
-            // Walks down from the highest platinum level. The lowest level i that has cards, and
-            // either is level 1 or sits above a fully complete level i - 1, wins, because later
-            // iterations overwrite earlier ones. If no level qualifies, puzzlePlusLevel stays 0.
+            // Walks down from the highest platinum level. The highest level i that has cards, and
+            // either is level 1 or sits above a fully complete level i - 1, wins. If no level
+            // qualifies, puzzlePlusLevel stays 0.
             for (long i = max; i > 0; --i)
             {
                 var count = PlayerData.Instance.GetUnlockedIncomeMakersCount(AdditionalBonusLevel.Platinum, i);
@@ -781,6 +778,7 @@ public class MainMenuManager : MonoBehaviour
                     {
                         puzzlePlusLevel = i;
                         unlockedCount = count;
+                        break;
                     }
                 }
             }

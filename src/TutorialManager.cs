@@ -464,7 +464,7 @@ public class TutorialManager : MonoBehaviour {
 			break;
 		case TutorEvent.AutoProgress1:
 			UIManager.Instance.MainMenu.ShowAlert();
-			if (GameManager.Mode == FarmMode.Harvest)
+			if (GameManager.Mode != FarmMode.Harvest)
 				UIManager.Instance.MainMenu.ShowMainMenuButton();
 			UIManager.Instance.Accounting.UpdateUI();
 			break;
