@@ -108,10 +108,10 @@ public class TutorialManager : MonoBehaviour {
 				break;			
 			case TutorEvent.UnlockArea2:
 				TutorText.text = TF.Get("Locale/tutorial.goal.02");
-				// The finger goes to area 2 only when it can be afforded in harvest mode; in build
+				// The finger goes to area 2 only when it can be afforded in default mode; in build
 				// mode it points to the plant button so the player leaves build mode first. In any
 				// other case no finger is shown until UpdateUnlockArea sets one.
-				if (PlayerData.Instance.GetMoney(GameCurrency.Coins) >= GameManager.GetIncomeMaker(2).Economy.MoneyToUnlock && GameManager.Mode == FarmMode.Harvest) {
+				if (PlayerData.Instance.GetMoney(GameCurrency.Coins) >= GameManager.GetIncomeMaker(2).Economy.MoneyToUnlock && GameManager.Mode == FarmMode.Default) {
 					activeObject = Area2;
 					GameManager.Instance.InvokeWithDelay(() => {
 						PointFinger(activeObject);
@@ -620,13 +620,13 @@ public class TutorialManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Points at area 2 once coins reach its unlock price in harvest mode, but only when no target
+	/// Points at area 2 once coins reach its unlock price in default mode, but only when no target
 	/// is set yet.
 	/// </summary>
 	public void UpdateUnlockArea () {
 		if (PlayerData.Instance.TutorialEvents == null || PlayerData.Instance.TutorialEvents.Count < 11) {		
 			TutorEvent curEvent = (TutorEvent)(PlayerData.Instance.TutorialEvents.Count + 1);
-			if (curEvent == TutorEvent.UnlockArea2 && activeObject == null && GameManager.Mode == FarmMode.Harvest && PlayerData.Instance.GetMoney(GameCurrency.Coins) >= GameManager.GetIncomeMaker(2).Economy.MoneyToUnlock) {
+			if (curEvent == TutorEvent.UnlockArea2 && activeObject == null && GameManager.Mode == FarmMode.Default && PlayerData.Instance.GetMoney(GameCurrency.Coins) >= GameManager.GetIncomeMaker(2).Economy.MoneyToUnlock) {
 				activeObject = Area2;
 				GameManager.Instance.InvokeWithDelay(() => {
 					PointFinger(activeObject);
