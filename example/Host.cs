@@ -114,7 +114,7 @@ public class Host {
 	// A button wired to a public method of a component on the object.
 	void Click (string name, string methodName, string argument) {
 		foreach (var component in Find(name).GetComponents<Component>()) {
-			var method = component.GetType().GetMethods().FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length <= 1 && (argument == null) == (m.GetParameters().Length == 0 || m.GetParameters()[0].HasDefaultValue));
+			var method = component.GetType().GetMethods().FirstOrDefault(m => m.Name == methodName && (argument == null ? m.GetParameters().All(p => p.HasDefaultValue) : m.GetParameters().Length == 1));
 			if (method == null)
 				continue;
 			var parameters = method.GetParameters();
