@@ -175,7 +175,7 @@ public class Host {
 			+ (tab == menu.CardMenu && menu.CardMenuLocker.activeSelf || tab == menu.ShoeBoxMenu && menu.ShoeBoxLocker.activeSelf ? ", locked" : "")
 			+ string.Concat(s.Shop.Where(i => i.Value == tab).Select(i => "; " + Item(i.Key))) : "closed"));
 		output.WriteLine("card panel: " + menu.CardProgressText.text + " \"" + menu.CardDescription.text + "\", badge " + Sprite(menu.PuzzleSign)
-			+ (menu.PlatinumLevelText.enabled ? ", level " + menu.PlatinumLevelText.text : "") + ", fill " + menu.CardProgressFiller.fillAmount
+			+ (menu.PlatinumLevelText.enabled && menu.PlatinumLevelText.text != "" ? ", level " + menu.PlatinumLevelText.text : "") + ", fill " + menu.CardProgressFiller.fillAmount
 			+ "; boxes " + menu.CardBoxCounter.text + (menu.MainMenuButtonBox.activeSelf ? ", box button " + menu.MainMenuButtonBoxCounter.text : "")
 			+ (menu.LockedBoxImage.enabled ? ", box locked" : "") + (Playing(menu.MainMenu.GetComponent<Animator>(), "MainMenuIdlePulse") ? ", pulse" : ""));
 		var accounting = s.UIManager.Accounting;

@@ -10,6 +10,10 @@ public class Accounting : MonoBehaviour {
 	public Text PuzzleCounter;
 	public Text CoinsText;
 
+	void Start () {
+		UpdateUI();
+	}
+
 	public void UpdateUI () {
 		CoinsText.text = PlayerData.Instance.GetMoney(GameCurrency.Coins).ToString();
 	}

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
-using UnityEngine;
 using Big;
 
 /// <summary>
@@ -10,8 +8,7 @@ using Big;
 /// </summary>
 public class Bonus {
 
-	public static List<Bonus> BuyItems = Resources.Load<TextAsset>("BuyItems").text.Split('\n').Skip(1)
-		.Where(line => line.Trim() != "").Select(line => new Bonus(line.Trim().Split(','))).ToList();
+	public static List<Bonus> BuyItems = DbManager.ReadTable("BuyItems").Select(cells => new Bonus(cells)).ToList();
 
 	public BonusType Type;
 	public int ForArea;

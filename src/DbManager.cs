@@ -10,8 +10,12 @@ public static class DbManager {
 	// The nine fields' economies, read once from Resources/Economy.csv.
 	public static List<IncomeMakerEconomy> GetIncomeMakerTypes () {
 		if (incomeMakerTypes == null)
-			incomeMakerTypes = Resources.Load<TextAsset>("Economy").text.Split('\n').Skip(1).Where(line => line.Trim() != "")
-				.Select(line => new IncomeMakerEconomy(new EconomyDataRow(line.Trim().Split(',')))).ToList();
+			incomeMakerTypes = ReadTable("Economy").Select(cells => new IncomeMakerEconomy(new EconomyDataRow(cells))).ToList();
 		return incomeMakerTypes;
+	}
+
+	// The cells of each line of a CSV table in Resources, after its header line.
+	public static List<string[]> ReadTable (string name) {
+		return Resources.Load<TextAsset>(name).text.Split('\n').Skip(1).Where(line => line.Trim() != "").Select(line => line.Trim().Split(',')).ToList();
 	}
 }
