@@ -42,22 +42,21 @@ public class GameManager : MonoBehaviour {
 
 	void Update () {
 		foreach (var call in delayed.ToList()) {
+			bool due;
 			if (call.Animator == null) {
 				call.Time -= Time.deltaTime;
-				if (call.Time > 0)
-					continue;
+				due = call.Time <= 0;
 			} else {
 				var info = call.Animator.GetCurrentAnimatorStateInfo(0);
 				// A state that another one replaced never ends, so its action is dropped.
-				if (info.IsName(call.State) && info.normalizedTime < 1)
-					continue;
-				if (!info.IsName(call.State)) {
+				if (!info.IsName(call.State))
 					delayed.Remove(call);
-					continue;
-				}
+				due = info.IsName(call.State) && info.normalizedTime >= 1;
 			}
-			delayed.Remove(call);
-			call.Action();
+			if (due) {
+				delayed.Remove(call);
+				call.Action();
+			}
 		}
 	}
 

@@ -9,6 +9,7 @@ public class PopupManager : MonoBehaviour {
 
 	public static PopupManager Instance { get; private set; }
 	public static List<Popup> Popups = new List<Popup>();
+	// No daily-double or puzzle popup exists here, so both stay false.
 	public static bool DailyDoubleShown;
 	public static bool PuzzleShown;
 

@@ -182,8 +182,8 @@ namespace UnityEngine {
 		public static T Load<T> (string path) where T : Object, new() {
 			if (typeof(T) != typeof(TextAsset))
 				return new T { name = path };
-			string folder = Path.Combine(Path.GetDirectoryName(typeof(Resources).Assembly.Location), "Resources");
-			string file = Directory.GetFiles(folder, Path.GetFileName(path) + ".*").FirstOrDefault();
+			string asset = Path.Combine(Path.GetDirectoryName(typeof(Resources).Assembly.Location), "Resources", path);
+			string file = Directory.GetFiles(Path.GetDirectoryName(asset), Path.GetFileName(asset) + ".*").FirstOrDefault();
 			if (file == null)
 				return null;
 			return new TextAsset { name = path, text = File.ReadAllText(file) } as T;

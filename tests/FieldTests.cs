@@ -58,7 +58,6 @@ public class FieldTests : Play {
 		// 0.5 s, then 0.1 s falling by 0.02 s a unit down to 0.01 s: 2 + 5 + about 32 units in 2 s.
 		Run("hold Area1 2");
 		Assert.InRange(Host.Scene.Areas[0].UnitsCount, 4 + 35, 4 + 42);
-		GameManager.GainIncome(0);
 		Run("hold Area1 3");
 		Assert.True(Data.GetMoney(GameCurrency.Coins) < Host.Scene.Areas[0].CurrentUnitPrice);
 	}

@@ -61,8 +61,8 @@ public class MenuTests : Play {
 	[Fact]
 	public void EscapeDoesNothingWhilePopupIsOpen () {
 		Run("click MainMenuManager ShowCoinMenu");
-		Host.Scene.Sun.Shown = true;
-		Run("tap Sun", "key Escape");
+		PopupManager.Instance.ShowPopup(PopupType.PreSun);
+		Run("key Escape");
 		Assert.True(MainMenuManager.IsActive);
 	}
 
