@@ -171,9 +171,9 @@ public class Host {
 			+ ", goal \"" + tutorial.TutorText.text.Replace(Environment.NewLine, "|") + "\", finger " + (Playing(finger, "FingerShowAnim") ? "on " + At(tutorial.FingerRoot.transform) : "hidden"));
 		var menu = s.MainMenu;
 		var tab = new[] { menu.HomeMenu, menu.CoinMenu, menu.SeedMenu, menu.GemMenu, menu.CardMenu, menu.ShoeBoxMenu, menu.IAPMenu, menu.SettingsMenu.gameObject }.FirstOrDefault(t => t.activeSelf);
-		output.WriteLine("menu: " + (menu.MainMenu.activeSelf ? "open" + (MainMenuManager.IsActive ? "" : " (closing)") + " on " + (tab == null ? "no tab" : tab.name)
+		output.WriteLine("menu: " + (MainMenuManager.IsActive ? "open on " + (tab == null ? "no tab" : tab.name)
 			+ (tab == menu.CardMenu && menu.CardMenuLocker.activeSelf || tab == menu.ShoeBoxMenu && menu.ShoeBoxLocker.activeSelf ? ", locked" : "")
-			+ string.Concat(s.Shop.Where(i => i.Value == tab).Select(i => "; " + Item(i.Key))) : "closed"));
+			+ string.Concat(s.Shop.Where(i => i.Value == tab).Select(i => "; " + Item(i.Key))) : "closed" + (menu.MainMenu.activeSelf ? " (the overlay is leaving)" : "")));
 		output.WriteLine("card panel: " + menu.CardProgressText.text + " \"" + menu.CardDescription.text + "\", badge " + Sprite(menu.PuzzleSign)
 			+ (menu.PlatinumLevelText.enabled && menu.PlatinumLevelText.text != "" ? ", level " + menu.PlatinumLevelText.text : "") + ", fill " + menu.CardProgressFiller.fillAmount
 			+ "; boxes " + menu.CardBoxCounter.text + (menu.MainMenuButtonBox.activeSelf ? ", box button " + menu.MainMenuButtonBoxCounter.text : "")
