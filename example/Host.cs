@@ -143,7 +143,7 @@ public class Host {
 		Debug.Lines.Clear();
 	}
 
-	static bool Playing (Animator animator, string state) {
+	public static bool Playing (Animator animator, string state) {
 		return animator != null && animator.GetCurrentAnimatorStateInfo(0).IsName(state);
 	}
 
@@ -151,10 +151,13 @@ public class Host {
 		return shown ? "shown" : "hidden";
 	}
 
-	// The object that stands where the given transform is.
-	string At (Transform transform) {
-		var place = transform.position;
-		var go = Engine.Objects.FirstOrDefault(o => o != transform.gameObject && o.name != "Mole" && o.transform.position.Equals(place));
+	// The object the tutorial's finger points at, found by its place, or "hidden".
+	public string FingerOn () {
+		var tutorial = Scene.Tutorial;
+		if (!Playing(tutorial.FingerPanel.GetComponent<Animator>(), "FingerShowAnim"))
+			return "hidden";
+		var place = tutorial.FingerRoot.transform.position;
+		var go = Engine.Objects.FirstOrDefault(o => o != tutorial.FingerRoot && o.name != "Mole" && o.transform.position.Equals(place));
 		return go == null ? place.ToString() : go.name;
 	}
 
@@ -166,9 +169,9 @@ public class Host {
 			output.WriteLine(area.name + ": " + (area.Unlocked ? area.UnitsCount + " units, unit price " + area.CurrentUnitPrice + ", harvest " + (area.Economy.BasicIncome * area.UnitsCount) : "locked, opens for " + area.Economy.MoneyToUnlock)
 				+ (area.enabled ? "" : ", paused") + (data.GainedBonuses.Any(b => b.Type == BonusType.AutoProgress && b.ForArea == area.Number) ? ", auto every " + area.Economy.BasicIncomeSpeed + " s" : ""));
 		var tutorial = s.Tutorial;
-		var finger = tutorial.FingerPanel.GetComponent<Animator>();
+		var finger = FingerOn();
 		output.WriteLine("tutorial: " + (data.TutorialEvents.Count < 11 ? "step " + (data.TutorialEvents.Count + 1) + " " + (TutorEvent)(data.TutorialEvents.Count + 1) : "finished")
-			+ ", goal \"" + tutorial.TutorText.text.Replace(Environment.NewLine, "|") + "\", finger " + (Playing(finger, "FingerShowAnim") ? "on " + At(tutorial.FingerRoot.transform) : "hidden"));
+			+ ", goal \"" + tutorial.TutorText.text.Replace(Environment.NewLine, "|") + "\", finger " + (finger == "hidden" ? "hidden" : "on " + finger));
 		var menu = s.MainMenu;
 		var tab = new[] { menu.HomeMenu, menu.CoinMenu, menu.SeedMenu, menu.GemMenu, menu.CardMenu, menu.ShoeBoxMenu, menu.IAPMenu, menu.SettingsMenu.gameObject }.FirstOrDefault(t => t.activeSelf);
 		output.WriteLine("menu: " + (MainMenuManager.IsActive ? "open on " + (tab == null ? "no tab" : tab.name)

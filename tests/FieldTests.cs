@@ -1,5 +1,4 @@
 using System;
-using Big;
 using Google2u;
 using Xunit;
 

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -27,7 +26,7 @@ public abstract class Play {
 	protected static string Coins { get { return Data.GetMoney(GameCurrency.Coins).ToString(); } }
 
 	protected static bool Playing (Animator animator, string state) {
-		return animator.GetCurrentAnimatorStateInfo(0).IsName(state);
+		return Host.Playing(animator, state);
 	}
 
 	// Finishes the next steps through the tutorial's own forced path.
@@ -40,12 +39,5 @@ public abstract class Play {
 		}
 	}
 
-	protected string FingerOn {
-		get {
-			var tutorial = Host.Scene.Tutorial;
-			if (!Playing(tutorial.FingerPanel.GetComponent<Animator>(), "FingerShowAnim"))
-				return "hidden";
-			return Engine.Objects.First(o => o != tutorial.FingerRoot && o.transform.position.Equals(tutorial.FingerRoot.transform.position)).name;
-		}
-	}
+	protected string FingerOn { get { return Host.FingerOn(); } }
 }
