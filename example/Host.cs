@@ -174,7 +174,7 @@ public class Host {
 			+ ", goal \"" + tutorial.TutorText.text.Replace(Environment.NewLine, "|") + "\", finger " + (finger == "hidden" ? "hidden" : "on " + finger));
 		var menu = s.MainMenu;
 		var tab = new[] { menu.HomeMenu, menu.CoinMenu, menu.SeedMenu, menu.GemMenu, menu.CardMenu, menu.ShoeBoxMenu, menu.IAPMenu, menu.SettingsMenu.gameObject }.FirstOrDefault(t => t.activeSelf);
-		output.WriteLine("menu: " + (MainMenuManager.IsActive ? "open on " + (tab == null ? "no tab" : tab.name)
+		output.WriteLine("menu: " + (MainMenuManager.IsActive ? "open on " + (tab == null ? "no tab" : tab.name) + (menu.MainMenu.activeSelf ? "" : " (the overlay is hidden)")
 			+ (tab == menu.CardMenu && menu.CardMenuLocker.activeSelf || tab == menu.ShoeBoxMenu && menu.ShoeBoxLocker.activeSelf ? ", locked" : "")
 			+ string.Concat(s.Shop.Where(i => i.Value == tab).Select(i => "; " + Item(i.Key))) : "closed" + (menu.MainMenu.activeSelf ? " (the overlay is leaving)" : "")));
 		output.WriteLine("card panel: " + menu.CardProgressText.text + " \"" + menu.CardDescription.text + "\", badge " + Sprite(menu.PuzzleSign)

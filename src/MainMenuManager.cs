@@ -587,9 +587,9 @@ public class MainMenuManager : MonoBehaviour
         }
 
         mainMenuAnimator.Play("Idle");
-        // Deactivation waits 0.5 s, after "Idle" has been played. Re-opening within that window
-        // can be undone when this callback deactivates MainMenu.
-        GameManager.Instance.InvokeWithDelay(() => { MainMenu.SetActive(false); }, 0.5f);
+        // Deactivation waits 0.5 s, after "Idle" has been played. A menu re-opened within that
+        // window stays active.
+        GameManager.Instance.InvokeWithDelay(() => { if (!IsActive) MainMenu.SetActive(false); }, 0.5f);
         GameManager.Instance.EnableAllIncomeMakers();
 
         // Leaving the menu in AddFriendFarmers or Build mode calls the matching switch on

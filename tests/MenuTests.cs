@@ -26,6 +26,8 @@ public class MenuTests : Play {
 		Run("key Escape", "wait 1");
 		Assert.False(Menu.MainMenu.activeSelf);
 		Assert.All(Host.Scene.Areas, a => Assert.True(a.enabled));
+		Run("click MainMenuManager ShowCoinMenu", "key Escape", "wait 0.2", "click MainMenuManager ShowSeedMenu", "wait 1");
+		Assert.True(Menu.MainMenu.activeSelf);
 	}
 
 	[Fact]

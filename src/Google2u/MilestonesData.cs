@@ -527,7 +527,7 @@ namespace Google2u {
 			try {
 				toReturn = ((IGoogle2uRow)Rows[((int)in_RowID)]);
 			}
-			catch (KeyNotFoundException exception){
+			catch (ArgumentOutOfRangeException exception){
 				Debug.LogError(in_RowID + " not found: " + exception.Message);
 			}
 			return toReturn;
@@ -542,7 +542,7 @@ namespace Google2u {
 			try {
 				toReturn = Rows[((int)in_RowID)];
 			}
-			catch (KeyNotFoundException exception){
+			catch (ArgumentOutOfRangeException exception){
 				Debug.LogError(in_RowID + " not found: " + exception.Message);
 			}
 			// Null if the lookup failed. Otherwise this is the row at the enum's ordinal position.
