@@ -24,19 +24,19 @@ public class IncomeMakerEconomy
 		if (row._InitialProfit.Contains("E")) {
 			BasicIncome = Big.BigDouble.Parse(row._InitialProfit);
 		} else
-			BasicIncome = (BigDouble)long.Parse(row._InitialProfit);
+			BasicIncome = long.Parse(row._InitialProfit);
 
 		if (row._InitialPrice.Contains("E")) {
 			BasicPrice = Big.BigDouble.Parse(row._InitialPrice);
 		} else
-			BasicPrice = (BigDouble)long.Parse(row._InitialPrice);
+			BasicPrice = long.Parse(row._InitialPrice);
 
 		BasicIncomeSpeed = row._InitialTime;
 		PriceMultiplier = row._PriceMultiplier;
 		if (row._UnlockPrice.Contains("E")) {
 			MoneyToUnlock = Big.BigDouble.Parse(row._UnlockPrice);
 		} else
-			MoneyToUnlock = (BigDouble)long.Parse(row._UnlockPrice);
+			MoneyToUnlock = long.Parse(row._UnlockPrice);
 
 		// Unlocking always costs coins, whatever the row says.
 		CurrencyToUnlock = GameCurrency.Coins;

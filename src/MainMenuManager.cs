@@ -830,7 +830,7 @@ public class MainMenuManager : MonoBehaviour
 
         CardProgressText.text = unlockedCount + "/" + incomeMakers.Count;
         // Divides by the type count. With zero income maker types, the fill is NaN.
-        CardProgressFiller.fillAmount = (float)unlockedCount / (float)incomeMakers.Count;
+        CardProgressFiller.fillAmount = (float)unlockedCount / incomeMakers.Count;
 
         // The box button and the pulse appear only once every area is opened. Otherwise the box
         // shows as locked.

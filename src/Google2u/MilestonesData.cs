@@ -508,7 +508,7 @@ namespace Google2u {
 				// ArgumentOutOfRangeException. That exception derives from ArgumentException, so
 				// it is logged below with the same "not a member" text. A null name throws
 				// ArgumentNullException, which is also an ArgumentException.
-				toReturn = ((IGoogle2uRow)Rows[(int)System.Enum.Parse(typeof(rowIds), in_RowString)]);
+				toReturn = Rows[(int)System.Enum.Parse(typeof(rowIds), in_RowString)];
 			}
 			catch (ArgumentException exception){
 				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
@@ -525,7 +525,7 @@ namespace Google2u {
 		public IGoogle2uRow GetGenRow(rowIds in_RowID) {
 			IGoogle2uRow toReturn = null;
 			try {
-				toReturn = ((IGoogle2uRow)Rows[((int)in_RowID)]);
+				toReturn = Rows[(int)in_RowID];
 			}
 			catch (ArgumentOutOfRangeException exception){
 				Debug.LogError(in_RowID + " not found: " + exception.Message);
@@ -540,7 +540,7 @@ namespace Google2u {
 		public MilestonesDataRow GetRow(rowIds in_RowID) {
 			MilestonesDataRow toReturn = null;
 			try {
-				toReturn = Rows[((int)in_RowID)];
+				toReturn = Rows[(int)in_RowID];
 			}
 			catch (ArgumentOutOfRangeException exception){
 				Debug.LogError(in_RowID + " not found: " + exception.Message);
@@ -557,7 +557,7 @@ namespace Google2u {
 		public MilestonesDataRow GetRow(string in_RowString) {
 			MilestonesDataRow toReturn = null;
 			try {
-				toReturn = ((MilestonesDataRow)Rows[(int)System.Enum.Parse(typeof(rowIds), in_RowString)]);
+				toReturn = Rows[(int)System.Enum.Parse(typeof(rowIds), in_RowString)];
 			}
 			catch (ArgumentException exception){
 				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
