@@ -11,7 +11,6 @@ public class IncomeMakerTouchInputHandler : MonoBehaviour, IPointerDownHandler, 
 	private float buildCounter = 0;
 	private float buildPostDelayUnits = 0;
 	private float initialBuildCounter = 0;
-	private int cnt;
 
 	void Update() {
 

@@ -510,7 +510,7 @@ namespace Google2u {
 				// ArgumentNullException, which is also an ArgumentException.
 				toReturn = Rows[(int)System.Enum.Parse(typeof(rowIds), in_RowString)];
 			}
-			catch (ArgumentException exception){
+			catch (ArgumentException){
 				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
 			}
 			// Null here means the lookup failed and has already been logged. Callers must check
@@ -559,7 +559,7 @@ namespace Google2u {
 			try {
 				toReturn = Rows[(int)System.Enum.Parse(typeof(rowIds), in_RowString)];
 			}
-			catch (ArgumentException exception){
+			catch (ArgumentException){
 				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
 			}
 			// Null whenever the name could not be resolved.
