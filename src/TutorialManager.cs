@@ -509,11 +509,10 @@ public class TutorialManager : MonoBehaviour {
 	public void SwitchAutoProgressState (bool homeMenu) {
 		if (PlayerData.Instance.TutorialEvents == null || PlayerData.Instance.TutorialEvents.Contains(TutorEvent.AutoProgress1))
 			return;
-		if (PlayerData.Instance.TutorialEvents.Count + 1 != 6)
+		if (PlayerData.Instance.TutorialEvents.Count + 1 != (int)TutorEvent.AutoProgress1)
 			return;
 		//Check current menu
-		var isMain = MainMenuManager.IsActive;
-		if (isMain) {
+		if (MainMenuManager.IsActive) {
 			if (homeMenu && PlayerData.Instance.GetMoney(GameCurrency.Coins) >= AutoProgress1.Item.Price) {
 				activeObject = AutoProgress1.gameObject;
 				clickSwitchCount++;
